@@ -1,0 +1,13 @@
+using System;
+using UnityEngine;
+
+[Serializable()]
+public class loading1 : MonoBehaviour {
+    
+    /// <summary>
+    /// The name must match a scene added to the build.
+    /// </summary>
+    public virtual void Start() {
+        Application.LoadLevel("scene1");
+    }
+}

@@ -27,6 +27,7 @@ public class GameOver : MonoBehaviour {
 		if(other.tag=="ataque")
 			{life--;
 			PlayerPrefs.SetInt("Life",life);
+			StartCoroutine(Decal());
 			}	
 		
 	}

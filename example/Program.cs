@@ -44,7 +44,7 @@ public static class Program {
 			if (button == null) return "no " + what + " here";
 			Input.Press (button.transform.position);
 			Frames (5);
-		} else if (verb == "wait" && float.TryParse (what, out seconds) && seconds >= 0) {
+		} else if (verb == "wait" && float.TryParse (what, out seconds)) {
 			Frames ((int)Math.Round (seconds / Time.deltaTime));
 		} else if ((verb == "fire" || verb == "attack") && what == null) {
 			if (player == null) return "no player here";

@@ -138,7 +138,9 @@ namespace UnityEngine {
 		internal bool started;
 
 		public void StartCoroutine (IEnumerator routine) {
-			Engine.Resume (new Engine.Routine { owner = this, body = routine });
+			Engine.Routine coroutine = new Engine.Routine { owner = this, body = routine };
+			Engine.routines.Add (coroutine);
+			Engine.Resume (coroutine);
 		}
 
 		public static void print (object message) { Console.WriteLine (message); }
@@ -271,7 +273,7 @@ namespace UnityEngine {
 		public static Action<string> BuildLevel;
 		internal static readonly List<GameObject> scene = new List<GameObject> ();
 		internal static readonly List<GameObject> destroyed = new List<GameObject> ();
-		static readonly List<Routine> routines = new List<Routine> ();
+		internal static readonly List<Routine> routines = new List<Routine> ();
 		static HashSet<Tuple<Collider, Collider>> touching = new HashSet<Tuple<Collider, Collider>> ();
 		static int frame;
 
@@ -307,7 +309,6 @@ namespace UnityEngine {
 		}
 
 		internal static void Resume (Routine routine) {
-			if (!routines.Contains (routine)) routines.Add (routine);
 			if (!routine.body.MoveNext ()) {
 				routines.Remove (routine);
 				return;
@@ -326,10 +327,15 @@ namespace UnityEngine {
 					if (!(boxes[i].isTrigger || boxes[j].isTrigger) || !boxes[i].Overlaps (boxes[j])) continue;
 					now.Add (pair);
 					if (touching.Contains (pair)) continue;
-					foreach (MonoBehaviour behaviour in boxes[i].gameObject.components.OfType<MonoBehaviour> ()) Call (behaviour, "OnTriggerEnter", boxes[j]);
-					foreach (MonoBehaviour behaviour in boxes[j].gameObject.components.OfType<MonoBehaviour> ()) Call (behaviour, "OnTriggerEnter", boxes[i]);
+					Enter (boxes[i], boxes[j]);
+					Enter (boxes[j], boxes[i]);
 				}
 			touching = now;
+		}
+
+		static void Enter (Collider box, Collider other) {
+			foreach (MonoBehaviour behaviour in box.gameObject.components.OfType<MonoBehaviour> ())
+				Call (behaviour, "OnTriggerEnter", other);
 		}
 
 		static void Call (MonoBehaviour behaviour, string method, params object[] arguments) {

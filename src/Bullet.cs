@@ -51,10 +51,10 @@ public class Bullet : MonoBehaviour {
 		if(other.tag == "enemy") {
 		Destroy (this.gameObject);	
 		Instantiate (blood, posi.transform.position,posi.transform.rotation);
-		// Counts from the stored values read in Update, not from the starting values set in Start.
-		inimigos1=inimigos1cur-1;  
-	    inimigos2=inimigos2cur-1;	
-	    inimigos3=inimigos3cur-1;
+		// Counts from the stored values read at the hit, so that hits in the same step all count.
+		inimigos1=PlayerPrefs.GetInt("enemy1")-1;  
+	    inimigos2=PlayerPrefs.GetInt("enemy2")-1;	
+	    inimigos3=PlayerPrefs.GetInt("enemy3")-1;
 		PlayerPrefs.SetInt("enemy1",inimigos1); 
 		PlayerPrefs.SetInt("enemy2",inimigos2);
 		PlayerPrefs.SetInt("enemy3",inimigos3);

@@ -122,6 +122,11 @@ public class GameTests {
 		Assert.StartsWith ("scene3 | Enemys: 7 | ", Play ("fire"));
 		Assert.Empty (Object.FindObjectsOfType<Bullet> ());
 		Assert.Equal (8, Object.FindObjectsOfType<Renderer> ().Count (shown => shown.gameObject.name == "blood"));
+		// One bullet reaching two soldiers in the same step counts both.
+		Play ("walk ambush");
+		EnemyDeath[] woken = Object.FindObjectsOfType<EnemyDeath> ();
+		woken[1].transform.position = woken[0].transform.position;
+		Assert.StartsWith ("scene3 | Enemys: 5 | ", Play ("fire"));
 	}
 
 	[Fact]

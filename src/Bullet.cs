@@ -31,9 +31,9 @@ public class Bullet : MonoBehaviour {
 		inimigos2cur=PlayerPrefs.GetInt("enemy2");
 		inimigos3cur=PlayerPrefs.GetInt("enemy3");
 
-		// The sign is flipped again below, so the bullet moves forward at 1000 × deltaTime. At 60
-		// fps that is about 16.7.
-		velocidadebala = -1000*Time.deltaTime;
+		// The sign is flipped again below, so the bullet moves forward at 1000 × fixedDeltaTime,
+		// whatever the frame rate: 20 at the default step of 0.02 s.
+		velocidadebala = -1000*Time.fixedDeltaTime;
 		
 	}
 	

@@ -15,8 +15,8 @@ public class ataque : MonoBehaviour {
 	
 	// Update is called once per frame
 	public virtual void Update () {
-		// Overwritten every frame; at 60 frames per second this is about -16.7.
-		velocidadebala = -1000 * Time.deltaTime;
+		// Overwritten every frame with the same value, whatever the frame rate: -20 at the default step of 0.02 s.
+		velocidadebala = -1000 * Time.fixedDeltaTime;
 	}
 	public virtual void FixedUpdate () {
 		// Negating the negative value moves the projectile along its forward direction.

@@ -23,8 +23,7 @@ public class movedown : MonoBehaviour {
     }
     
     public virtual void FixedUpdate() {
-        bool aa = true;
-        if ((this.moveDown == aa)) {
+        if (this.moveDown) {
             // At 0.1 units per second over 5 seconds, it sinks about 0.5 units.
             this.transform.position = (this.transform.position + (((Vector3.down * 0.1F) * Time.deltaTime)));
         }

@@ -107,7 +107,7 @@ namespace UnityEngine {
 			foreach (Component component in copy.components)
 				for (Type type = component.GetType (); type != typeof(Object); type = type.BaseType)
 					foreach (FieldInfo field in type.GetFields (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-						if (field.GetValue (component) == (object)this)
+						if (field.GetValue (component) == this)
 							field.SetValue (component, copy);
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
